@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Hogaku
@@ -96,9 +97,9 @@ namespace Hogaku
                 double kedoTmp = kedo + kedoAdd * unit * kedoRatio;
                 double idoTmp = ido + idoAdd * unit;
                 // KML coordinates are "longitude,latitude" pairs, so kedo comes first. The line
-                // runs from the centre to the offset end point.
-                return kedo.ToString() + "," + ido.ToString() + " "
-                    + kedoTmp.ToString() + "," + idoTmp.ToString();
+                // runs from the centre to the offset end point. KML wants "." decimals in any culture.
+                return kedo.ToString(CultureInfo.InvariantCulture) + "," + ido.ToString(CultureInfo.InvariantCulture) + " "
+                    + kedoTmp.ToString(CultureInfo.InvariantCulture) + "," + idoTmp.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -304,6 +305,12 @@ namespace Hogaku
             if (getSetupData()) {   // 設定取得
                 writeSetupFile();   // 設定をファイルに出力
             }
+            else if (setupChanged) {
+                // 変更が正しくなければ古い設定では作成しない
+                MessageBox.Show("場所と緯度経度を確認してください", "Kmlを作成できません",
+                                MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             // The place name becomes the file name without any filtering. Characters that are
             // invalid in paths make the write fail, and WriteKmlFile reports that in a message
@@ -431,11 +438,8 @@ namespace Hogaku
         bool getSetupData() {
             bool is_setup = false;
 
-            // The flag is cleared before validation. A failed parse is not retried until another
-            // edit sets it again.
+            // The flag is cleared only when the edits are taken, so invalid edits stay pending.
             if (setupChanged) {
-                setupChanged = false;
-                
                 string strPlace = tbTitile.Text.Trim();
                 // An empty place name rejects the whole update, including the radio buttons and
                 // the checkbox.
@@ -445,6 +449,7 @@ namespace Hogaku
                     if (getCommonIdoKedo( clipboard,
                                           out idoTmp, out kedoTmp)) {
                         is_setup = true;
+                        setupChanged = false;
                         setup.Place = strPlace;
                         setup.Ido = idoTmp;
                         setup.Kedo = kedoTmp;
@@ -474,11 +479,13 @@ namespace Hogaku
 
                     // 文字列で　，　で区切られた数値があったら
                     bool is_ido = double.TryParse(clip_board.Remove(idx).Trim(),
-                                                  out out_gps_ido);
+                                                  NumberStyles.Float | NumberStyles.AllowThousands,
+                                                  CultureInfo.InvariantCulture, out out_gps_ido);
                     // Everything after the first comma is parsed. A second comma makes TryParse
                     // fail.
                     bool is_kedo = double.TryParse(clip_board.Remove(0, idx+1).Trim(),
-                                                  out out_gps_kedo);
+                                                  NumberStyles.Float | NumberStyles.AllowThousands,
+                                                  CultureInfo.InvariantCulture, out out_gps_kedo);
 
                     // Non-short-circuit & is used here. Both parses have already run, so && would
                     // give the same result.
@@ -525,7 +532,7 @@ namespace Hogaku
             tbTitile.Text = setup.Place;
 
             // 中央緯度経度
-            tbGps.Text = setup.Ido.ToString() + "," + setup.Kedo.ToString();                                            
+            tbGps.Text = setup.Ido.ToString(CultureInfo.InvariantCulture) + "," + setup.Kedo.ToString(CultureInfo.InvariantCulture);                                            
 
         }
 

@@ -186,12 +186,12 @@ namespace Hogaku.Tests
                 }) {
                     Get<RadioButton>(form, "rb8Line").Checked = true;
                     Enter(form, input[0], input[1]);
-                    MakeKml(form);
-
-                    Assert.False(File.Exists(SetupPath));
-                    XElement doc = XDocument.Load(Dir + "東京駅.kml").Root.Element(Kml + "Document");
-                    Assert.Equal(4, doc.Elements(Kml + "Placemark").Count());
                     File.Delete(Dir + "東京駅.kml");
+
+                    // 古い設定の Kml は作らず、作成できないことを知らせる
+                    Assert.Equal("Kmlを作成できません|場所と緯度経度を確認してください", MakeKml(form).Single());
+                    Assert.False(File.Exists(SetupPath));
+                    Assert.False(File.Exists(Dir + "東京駅.kml"));
                 }
 
                 Enter(form, "無い/フォルダ", "34.0,135.0");
