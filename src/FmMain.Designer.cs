@@ -25,7 +25,7 @@ namespace Hogaku
             this.rbRange = new System.Windows.Forms.RadioButton();
             this.rbHogaku = new System.Windows.Forms.RadioButton();
             this.cbColor = new System.Windows.Forms.CheckBox();
-            this.tbTitile = new System.Windows.Forms.TextBox();
+            this.tbTitle = new System.Windows.Forms.TextBox();
             this.tbGps = new System.Windows.Forms.TextBox();
             this.btnHelp = new System.Windows.Forms.Button();
             this.btnVersion = new System.Windows.Forms.Button();
@@ -134,12 +134,12 @@ namespace Hogaku
             this.cbColor.Text = "線の色を変える(&C)";
             this.cbColor.UseVisualStyleBackColor = true;
             // 
-            // tbTitile
+            // tbTitle
             // 
-            this.tbTitile.Location = new System.Drawing.Point(80, 126);
-            this.tbTitile.Name = "tbTitile";
-            this.tbTitile.Size = new System.Drawing.Size(250, 19);
-            this.tbTitile.TabIndex = 3;
+            this.tbTitle.Location = new System.Drawing.Point(80, 126);
+            this.tbTitle.Name = "tbTitle";
+            this.tbTitle.Size = new System.Drawing.Size(250, 19);
+            this.tbTitle.TabIndex = 3;
             // 
             // tbGps
             // 
@@ -210,7 +210,7 @@ namespace Hogaku
             this.Controls.Add(this.btnVersion);
             this.Controls.Add(this.btnHelp);
             this.Controls.Add(this.tbGps);
-            this.Controls.Add(this.tbTitile);
+            this.Controls.Add(this.tbTitle);
             this.Controls.Add(this.cbColor);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.gbLine);
@@ -240,7 +240,7 @@ namespace Hogaku
         private System.Windows.Forms.RadioButton rbRange;
         private System.Windows.Forms.RadioButton rbHogaku;
         private System.Windows.Forms.CheckBox cbColor;
-        private System.Windows.Forms.TextBox tbTitile;
+        private System.Windows.Forms.TextBox tbTitle;
         private System.Windows.Forms.TextBox tbGps;
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.Button btnVersion;

@@ -48,9 +48,9 @@ namespace Hogaku
             public bool hogaku;
 
             // コンストラクタ
-            public RadioButtonBool(RadioButton radio_button, bool hohgaku) {
+            public RadioButtonBool(RadioButton radio_button, bool hogaku) {
                 this.radioButton = radio_button;
-                this.hogaku = hohgaku;
+                this.hogaku = hogaku;
             }
         }
 
@@ -255,7 +255,7 @@ namespace Hogaku
             // 配列にツールボックスを設定する
 
             // テキストボックスの配列
-            arrayTextBox = new TextBox[] { tbTitile, tbGps };
+            arrayTextBox = new TextBox[] { tbTitle, tbGps };
 
             // ラジオボタン値の配列
             arrayRadioBtn = new RadioButtonValue[3] {
@@ -318,7 +318,7 @@ namespace Hogaku
             string filePath = makeMapFilePath();    // ファイルパス作成
             string KmlString = makeKmlFile();       // Kml文字列作成
 
-            writeMapFIle(filePath, KmlString);       // マップファイル出力
+            writeMapFile(filePath, KmlString);       // マップファイル出力
 
             // ファイルを作成したことをメッセージボックスで報告
             string Kodomarki = System.IO.Path.GetDirectoryName(filePath);
@@ -440,7 +440,7 @@ namespace Hogaku
 
             // The flag is cleared only when the edits are taken, so invalid edits stay pending.
             if (setupChanged) {
-                string strPlace = tbTitile.Text.Trim();
+                string strPlace = tbTitle.Text.Trim();
                 // An empty place name rejects the whole update, including the radio buttons and
                 // the checkbox.
                 if (!string.IsNullOrEmpty(strPlace)) {
@@ -529,7 +529,7 @@ namespace Hogaku
             cbColor.Checked = setup.LineColor;
 
             // 場所
-            tbTitile.Text = setup.Place;
+            tbTitle.Text = setup.Place;
 
             // 中央緯度経度
             tbGps.Text = setup.Ido.ToString(CultureInfo.InvariantCulture) + "," + setup.Kedo.ToString(CultureInfo.InvariantCulture);                                            
@@ -612,7 +612,7 @@ namespace Hogaku
         }
 
         // Kmlファイルの出力
-        private void writeMapFIle(string file_path, string kml_string) {
+        private void writeMapFile(string file_path, string kml_string) {
             ReadWrite readWrite = new ReadWrite();
             readWrite.WriteKmlFile(file_path, kml_string);
         }

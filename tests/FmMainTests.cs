@@ -64,7 +64,7 @@ namespace Hogaku.Tests
 
         static void Enter(FmMain form, string place, string gps)
         {
-            Get<TextBox>(form, "tbTitile").Text = place;
+            Get<TextBox>(form, "tbTitle").Text = place;
             Get<TextBox>(form, "tbGps").Text = gps;
         }
 
@@ -78,7 +78,7 @@ namespace Hogaku.Tests
             Assert.True(Get<RadioButton>(form, checkedLine).Checked);
             Assert.True(Get<RadioButton>(form, checkedKind).Checked);
             Assert.Equal(color, Get<CheckBox>(form, "cbColor").Checked);
-            Assert.Equal(place, Get<TextBox>(form, "tbTitile").Text);
+            Assert.Equal(place, Get<TextBox>(form, "tbTitle").Text);
             Assert.Equal(gps, Get<TextBox>(form, "tbGps").Text);
         }
 
