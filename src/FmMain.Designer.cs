@@ -21,7 +21,7 @@ namespace Hogaku
             this.rb16Line = new System.Windows.Forms.RadioButton();
             this.rb8Line = new System.Windows.Forms.RadioButton();
             this.rb4Line = new System.Windows.Forms.RadioButton();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.gbKind = new System.Windows.Forms.GroupBox();
             this.rbRange = new System.Windows.Forms.RadioButton();
             this.rbHogaku = new System.Windows.Forms.RadioButton();
             this.cbColor = new System.Windows.Forms.CheckBox();
@@ -31,9 +31,9 @@ namespace Hogaku
             this.btnVersion = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnPaste = new System.Windows.Forms.Button();
             this.gbLine.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.gbKind.SuspendLayout();
             this.SuspendLayout();
             // 
             // btnMakeKml
@@ -91,16 +91,16 @@ namespace Hogaku
             this.rb4Line.Text = "4本(&4)";
             this.rb4Line.UseVisualStyleBackColor = true;
             // 
-            // groupBox1
+            // gbKind
             // 
-            this.groupBox1.Controls.Add(this.rbRange);
-            this.groupBox1.Controls.Add(this.rbHogaku);
-            this.groupBox1.Location = new System.Drawing.Point(16, 58);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(234, 40);
-            this.groupBox1.TabIndex = 1;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "線の種類";
+            this.gbKind.Controls.Add(this.rbRange);
+            this.gbKind.Controls.Add(this.rbHogaku);
+            this.gbKind.Location = new System.Drawing.Point(16, 58);
+            this.gbKind.Name = "gbKind";
+            this.gbKind.Size = new System.Drawing.Size(234, 40);
+            this.gbKind.TabIndex = 1;
+            this.gbKind.TabStop = false;
+            this.gbKind.Text = "線の種類";
             // 
             // rbRange
             // 
@@ -188,15 +188,15 @@ namespace Hogaku
             this.label2.TabIndex = 10;
             this.label2.Text = "緯度経度";
             // 
-            // button1
+            // btnPaste
             // 
-            this.button1.Location = new System.Drawing.Point(22, 176);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(74, 26);
-            this.button1.TabIndex = 4;
-            this.button1.Text = "貼り付け(&P)";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.cmndPasteIdokedo);
+            this.btnPaste.Location = new System.Drawing.Point(22, 176);
+            this.btnPaste.Name = "btnPaste";
+            this.btnPaste.Size = new System.Drawing.Size(74, 26);
+            this.btnPaste.TabIndex = 4;
+            this.btnPaste.Text = "貼り付け(&P)";
+            this.btnPaste.UseVisualStyleBackColor = true;
+            this.btnPaste.Click += new System.EventHandler(this.cmndPasteIdokedo);
             // 
             // FmMain
             // 
@@ -204,7 +204,7 @@ namespace Hogaku
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(338, 207);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnPaste);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.btnVersion);
@@ -212,7 +212,7 @@ namespace Hogaku
             this.Controls.Add(this.tbGps);
             this.Controls.Add(this.tbTitle);
             this.Controls.Add(this.cbColor);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.gbKind);
             this.Controls.Add(this.gbLine);
             this.Controls.Add(this.btnMakeKml);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -225,8 +225,8 @@ namespace Hogaku
             this.Load += new System.EventHandler(this.FmMainLoad);
             this.gbLine.ResumeLayout(false);
             this.gbLine.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.gbKind.ResumeLayout(false);
+            this.gbKind.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -236,7 +236,7 @@ namespace Hogaku
         private System.Windows.Forms.RadioButton rb16Line;
         private System.Windows.Forms.RadioButton rb8Line;
         private System.Windows.Forms.RadioButton rb4Line;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox gbKind;
         private System.Windows.Forms.RadioButton rbRange;
         private System.Windows.Forms.RadioButton rbHogaku;
         private System.Windows.Forms.CheckBox cbColor;
@@ -246,6 +246,6 @@ namespace Hogaku
         private System.Windows.Forms.Button btnVersion;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnPaste;
     }
 }

@@ -321,9 +321,9 @@ namespace Hogaku
             writeMapFile(filePath, KmlString);       // マップファイル出力
 
             // ファイルを作成したことをメッセージボックスで報告
-            string Kodomarki = System.IO.Path.GetDirectoryName(filePath);
-            string mojiretsu = System.IO.Path.GetFileName(filePath);
-            MessageBox.Show(Kodomarki + " に「" + mojiretsu + "」を作成しました",
+            string folder = System.IO.Path.GetDirectoryName(filePath);
+            string fileName = System.IO.Path.GetFileName(filePath);
+            MessageBox.Show(folder + " に「" + fileName + "」を作成しました",
                 "東西南北マップ", MessageBoxButtons.OK,
                 MessageBoxIcon.Information);
         }
@@ -334,8 +334,8 @@ namespace Hogaku
             try {
                 Process.Start(@"hogaku_help.chm");
             }
-            catch (Exception hoge) {
-                MessageBox.Show(hoge.Message, "ヘルプが有りません",
+            catch (Exception ex) {
+                MessageBox.Show(ex.Message, "ヘルプが有りません",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

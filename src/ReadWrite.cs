@@ -34,9 +34,9 @@ namespace Hogaku
                 // 設定ファイルが無い時は既定値のまま
             }
 
-            catch (System.Exception hoge)
+            catch (System.Exception ex)
             {
-                MessageBox.Show(hoge.Message, "設定ファイルのロードに失敗しました",
+                MessageBox.Show(ex.Message, "設定ファイルのロードに失敗しました",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -66,9 +66,9 @@ namespace Hogaku
             {
                  writeSetupDataToXml(setup_data);
             }
-            catch (System.Exception hoge)
+            catch (System.Exception ex)
             {
-                MessageBox.Show(hoge.Message, "ファイルのセーブに失敗しました",
+                MessageBox.Show(ex.Message, "ファイルのセーブに失敗しました",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -100,9 +100,9 @@ namespace Hogaku
                 // mark, as the comment above requires. Passing Encoding.UTF8 would add one.
                 File.WriteAllText(file_path, kml_string);
             }
-            catch (System.Exception hoge)
+            catch (System.Exception ex)
             {
-                MessageBox.Show(hoge.Message, "ファイルの書き込み失敗",
+                MessageBox.Show(ex.Message, "ファイルの書き込み失敗",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 

@@ -119,7 +119,7 @@ namespace Hogaku.Tests
         {
             using (FmMain form = Start()) {
                 Clipboard.SetText("34.70,135.49");
-                Get<Button>(form, "button1").PerformClick();
+                Get<Button>(form, "btnPaste").PerformClick();
                 Assert.Equal("34.70,135.49", Get<TextBox>(form, "tbGps").Text);
             }
         }
