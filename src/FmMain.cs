@@ -105,16 +105,16 @@ namespace Hogaku
 
         /// <summary>
         /// These are direction components for each angle, used as latitude and longitude offsets in
-        /// lineTable. For example, 22.5 degrees from north uses tan675Ratio (0.93) north and
-        /// tan225Ratio (0.385) east.
+        /// lineTable. For example, 22.5 degrees from north uses sin675Ratio (0.93) north and
+        /// sin225Ratio (0.385) east.
         /// </summary>
-        const double tan1125Ratio = 0.195; // 11.25度
-        const double tan225Ratio = 0.385;  // 22.5 度
-        const double tan3375Ratio = 0.558; // 33.75 度
-        const double tan45Ratio = 0.71;    // 45 度
-        const double tan5625Ratio = 0.832; // 56.25 度
-        const double tan675Ratio = 0.93;   // 67.5 度
-        const double tan7875Ratio = 0.981; // 78.75 度
+        const double sin1125Ratio = 0.195; // 11.25度
+        const double sin225Ratio = 0.385;  // 22.5 度
+        const double sin3375Ratio = 0.558; // 33.75 度
+        const double sin45Ratio = 0.71;    // 45 度
+        const double sin5625Ratio = 0.832; // 56.25 度
+        const double sin675Ratio = 0.93;   // 67.5 度
+        const double sin7875Ratio = 0.981; // 78.75 度
         const string lineWidth = "4";    // 線の太さ
 
         readonly string CR = Environment.NewLine; // 改行コード
@@ -176,10 +176,10 @@ namespace Hogaku
                 new lineTable("東", lineWidth, "7F7F00FF", 0, 1),
                 new lineTable("南", lineWidth, "7F0000FF", -1, 0),
                 new lineTable("西", lineWidth, "7FFFFF00", 0, -1),
-                new lineTable("北東", lineWidth, "7F00FFFF", tan45Ratio, tan45Ratio),
-                new lineTable("南東", lineWidth, "7FFF7F00", -tan45Ratio, tan45Ratio),
-                new lineTable("北西", lineWidth, "7FFF00FF", tan45Ratio, -tan45Ratio),
-                new lineTable("南西", lineWidth, "7F00FF00", -tan45Ratio, -tan45Ratio)
+                new lineTable("北東", lineWidth, "7F00FFFF", sin45Ratio, sin45Ratio),
+                new lineTable("南東", lineWidth, "7FFF7F00", -sin45Ratio, sin45Ratio),
+                new lineTable("北西", lineWidth, "7FFF00FF", sin45Ratio, -sin45Ratio),
+                new lineTable("南西", lineWidth, "7F00FF00", -sin45Ratio, -sin45Ratio)
             };
 
             // 方角線16本の線
@@ -188,58 +188,58 @@ namespace Hogaku
                 new lineTable("東", lineWidth, "7F00FF00", 0, 1),
                 new lineTable("南", lineWidth, "7F0000FF", -1, 0),
                 new lineTable("西", lineWidth, "7FFFFF00", 0, -1),
-                new lineTable("北東", lineWidth, "7F00FFFF", tan45Ratio, tan45Ratio),
-                new lineTable("南東", lineWidth, "7F7FFF00", -tan45Ratio, tan45Ratio),
-                new lineTable("北西", lineWidth, "7FFF00FF", tan45Ratio, -tan45Ratio),
-                new lineTable("南西", lineWidth, "7F7F7F00", -tan45Ratio, -tan45Ratio),
-                new lineTable("北北東", lineWidth, "7F7F007F", tan675Ratio, tan225Ratio),
-                new lineTable("北北西", lineWidth, "7FFFFF00", tan675Ratio, -tan225Ratio),
-                new lineTable("東北東", lineWidth, "7F7F00FF", tan225Ratio, tan675Ratio),
-                new lineTable("西北西", lineWidth, "7FFF7F00", tan225Ratio, -tan675Ratio),
-                new lineTable("南南東", lineWidth, "7F00FFFF", -tan675Ratio, tan225Ratio),
-                new lineTable("南南西", lineWidth, "7F00FF7F", -tan675Ratio, -tan225Ratio),
-                new lineTable("東南東", lineWidth, "7FFF00FF", -tan225Ratio, tan675Ratio),
-                new lineTable("西南西", lineWidth, "7FFF007F", -tan225Ratio, -tan675Ratio)
+                new lineTable("北東", lineWidth, "7F00FFFF", sin45Ratio, sin45Ratio),
+                new lineTable("南東", lineWidth, "7F7FFF00", -sin45Ratio, sin45Ratio),
+                new lineTable("北西", lineWidth, "7FFF00FF", sin45Ratio, -sin45Ratio),
+                new lineTable("南西", lineWidth, "7F7F7F00", -sin45Ratio, -sin45Ratio),
+                new lineTable("北北東", lineWidth, "7F7F007F", sin675Ratio, sin225Ratio),
+                new lineTable("北北西", lineWidth, "7FFFFF00", sin675Ratio, -sin225Ratio),
+                new lineTable("東北東", lineWidth, "7F7F00FF", sin225Ratio, sin675Ratio),
+                new lineTable("西北西", lineWidth, "7FFF7F00", sin225Ratio, -sin675Ratio),
+                new lineTable("南南東", lineWidth, "7F00FFFF", -sin675Ratio, sin225Ratio),
+                new lineTable("南南西", lineWidth, "7F00FF7F", -sin675Ratio, -sin225Ratio),
+                new lineTable("東南東", lineWidth, "7FFF00FF", -sin225Ratio, sin675Ratio),
+                new lineTable("西南西", lineWidth, "7FFF007F", -sin225Ratio, -sin675Ratio)
             };
 
             // 境界線４本の線
             arrayLineKyokai4 = new lineTable[] {
-                new lineTable("←北 ↓東", lineWidth, "7FFF00FF", tan45Ratio, tan45Ratio),
-                new lineTable("←南 ↑東", lineWidth, "7FFFFF00", -tan45Ratio, tan45Ratio),
-                new lineTable("↑西 →南", lineWidth, "7F7F00FF", -tan45Ratio, -tan45Ratio),
-                new lineTable("↓西 →北", lineWidth, "7FFF7F00", tan45Ratio, -tan45Ratio)
+                new lineTable("←北 ↓東", lineWidth, "7FFF00FF", sin45Ratio, sin45Ratio),
+                new lineTable("←南 ↑東", lineWidth, "7FFFFF00", -sin45Ratio, sin45Ratio),
+                new lineTable("↑西 →南", lineWidth, "7F7F00FF", -sin45Ratio, -sin45Ratio),
+                new lineTable("↓西 →北", lineWidth, "7FFF7F00", sin45Ratio, -sin45Ratio)
             };
 
             // 境界線８本の線
             arrayLineKyokai8 = new lineTable[] {
-                new lineTable("←北 →北東", lineWidth, "7FFF0000", tan675Ratio, tan225Ratio),
-                new lineTable("↑北東 ↓東", lineWidth, "7F00FFFF", tan225Ratio, tan675Ratio),
-                new lineTable("↑東 ↓南東", lineWidth, "7F7F00FF", -tan225Ratio, tan675Ratio),
-                new lineTable("←南 →南東", lineWidth, "7FFF7F00", -tan675Ratio, tan225Ratio),
-                new lineTable("←南西 →南", lineWidth, "7F0000FF", -tan675Ratio, -tan225Ratio),
-                new lineTable("↑西 ↓南西", lineWidth, "7F00FF00", -tan225Ratio, -tan675Ratio),
-                new lineTable("↑北西 ↓西", lineWidth, "7FFFFF00", tan225Ratio, -tan675Ratio),
-                new lineTable("←北西 →北", lineWidth, "7FFF00FF", tan675Ratio, -tan225Ratio)
+                new lineTable("←北 →北東", lineWidth, "7FFF0000", sin675Ratio, sin225Ratio),
+                new lineTable("↑北東 ↓東", lineWidth, "7F00FFFF", sin225Ratio, sin675Ratio),
+                new lineTable("↑東 ↓南東", lineWidth, "7F7F00FF", -sin225Ratio, sin675Ratio),
+                new lineTable("←南 →南東", lineWidth, "7FFF7F00", -sin675Ratio, sin225Ratio),
+                new lineTable("←南西 →南", lineWidth, "7F0000FF", -sin675Ratio, -sin225Ratio),
+                new lineTable("↑西 ↓南西", lineWidth, "7F00FF00", -sin225Ratio, -sin675Ratio),
+                new lineTable("↑北西 ↓西", lineWidth, "7FFFFF00", sin225Ratio, -sin675Ratio),
+                new lineTable("←北西 →北", lineWidth, "7FFF00FF", sin675Ratio, -sin225Ratio)
             };
 
             // 境界線16本の線
             arrayLineKyokai16 = new lineTable[] {
-                new lineTable("←北 →北北東", lineWidth, "7FFF0000", tan7875Ratio, tan1125Ratio),
-                new lineTable("←北北東 →北東", lineWidth, "7F7F007F", tan5625Ratio, tan3375Ratio),
-                new lineTable("↑北東 ↓東北東", lineWidth, "7F00FFFF", tan3375Ratio, tan5625Ratio),
-                new lineTable("↑東北東 ↓東", lineWidth, "7F7F00FF", tan1125Ratio, tan7875Ratio),
-                new lineTable("↑東 ↓東南東", lineWidth, "7F00FF00", -tan1125Ratio, tan7875Ratio),
-                new lineTable("↓南東 ↑東南東", lineWidth, "7FFF00FF", -tan3375Ratio, tan5625Ratio),
-                new lineTable("←南南東 →南東", lineWidth, "7F7FFF00", -tan5625Ratio, tan3375Ratio),
-                new lineTable("←南 →南南東", lineWidth, "7F00FFFF", -tan7875Ratio, tan1125Ratio),
-                new lineTable("←南南西 →南", lineWidth, "7F0000FF", -tan7875Ratio, -tan1125Ratio),
-                new lineTable("←南西 →南南西", lineWidth, "7F00FF7F", -tan5625Ratio, -tan3375Ratio),
-                new lineTable("↑西南西 ↓南西", lineWidth, "7FFF00FF", -tan3375Ratio, -tan5625Ratio),
-                new lineTable("↑西 ↓西南西", lineWidth, "7FFF007F", -tan1125Ratio, -tan7875Ratio),
-                new lineTable("↓西 ↑西北西", lineWidth, "7FFFFF00", tan1125Ratio, -tan7875Ratio),
-                new lineTable("↓西北西 ↑北西", lineWidth, "7FFF7F00", tan3375Ratio, -tan5625Ratio),
-                new lineTable("←北西 →北北西", lineWidth, "7F7F7F00", tan5625Ratio, -tan3375Ratio),
-                new lineTable("←北北西 →北", lineWidth, "7FFFFF00", tan7875Ratio, -tan1125Ratio)
+                new lineTable("←北 →北北東", lineWidth, "7FFF0000", sin7875Ratio, sin1125Ratio),
+                new lineTable("←北北東 →北東", lineWidth, "7F7F007F", sin5625Ratio, sin3375Ratio),
+                new lineTable("↑北東 ↓東北東", lineWidth, "7F00FFFF", sin3375Ratio, sin5625Ratio),
+                new lineTable("↑東北東 ↓東", lineWidth, "7F7F00FF", sin1125Ratio, sin7875Ratio),
+                new lineTable("↑東 ↓東南東", lineWidth, "7F00FF00", -sin1125Ratio, sin7875Ratio),
+                new lineTable("↓南東 ↑東南東", lineWidth, "7FFF00FF", -sin3375Ratio, sin5625Ratio),
+                new lineTable("←南南東 →南東", lineWidth, "7F7FFF00", -sin5625Ratio, sin3375Ratio),
+                new lineTable("←南 →南南東", lineWidth, "7F00FFFF", -sin7875Ratio, sin1125Ratio),
+                new lineTable("←南南西 →南", lineWidth, "7F0000FF", -sin7875Ratio, -sin1125Ratio),
+                new lineTable("←南西 →南南西", lineWidth, "7F00FF7F", -sin5625Ratio, -sin3375Ratio),
+                new lineTable("↑西南西 ↓南西", lineWidth, "7FFF00FF", -sin3375Ratio, -sin5625Ratio),
+                new lineTable("↑西 ↓西南西", lineWidth, "7FFF007F", -sin1125Ratio, -sin7875Ratio),
+                new lineTable("↓西 ↑西北西", lineWidth, "7FFFFF00", sin1125Ratio, -sin7875Ratio),
+                new lineTable("↓西北西 ↑北西", lineWidth, "7FFF7F00", sin3375Ratio, -sin5625Ratio),
+                new lineTable("←北西 →北北西", lineWidth, "7F7F7F00", sin5625Ratio, -sin3375Ratio),
+                new lineTable("←北北西 →北", lineWidth, "7FFFFF00", sin7875Ratio, -sin1125Ratio)
             };
 
             // 線の配列 4, 8, 16
